@@ -5,8 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
-/// Does the engine's part: builds scene 1 in code (scene files are not written), then plays it
-/// from typed lines, one status line after each.
+/// Does the engine's part: builds scene 1 in code and plays it from typed lines.
 /// </summary>
 public class Program
 {
@@ -52,7 +51,7 @@ public class Program
 		{
 			tomb.Exit();
 		}
-		else if (word != "next" && word != "restart" && word != "exit")
+		else
 		{
 			Input.held.UnionWith(words);
 		}
@@ -73,7 +72,7 @@ public class Program
 		return "scene 1, level " + level.a + ", tomb z " + tomb.transform.position.z + ", " + bike + ", points " + level.punti + ", body parts " + level.bodyPart + " %, " + (tomb.camera1.enabled ? "camera1" : "camera2") + ", menu " + (tomb.menu.enabled ? "on" : "off") + ", cursor " + (Cursor.visible ? "on" : "off") + texts;
 	}
 
-	private static GameObject Place(string name, string tag, float x, float y, float z)
+	private static GameObject Place(string name, float x, float y, float z, string tag = "Untagged")
 	{
 		GameObject g = new GameObject(name);
 		g.tag = tag;
@@ -81,7 +80,9 @@ public class Program
 		return g;
 	}
 
-	private static Rigidbody Body(GameObject g, bool trigger, float radius)
+	private static T Add<T>(string name) where T : Component, new() => new GameObject(name).AddComponent<T>();
+
+	private static Rigidbody Body(GameObject g, bool trigger = false, float radius = 0.5f)
 	{
 		Collider collider = g.AddComponent<Collider>();
 		collider.isTrigger = trigger;
@@ -89,17 +90,17 @@ public class Program
 		return g.AddComponent<Rigidbody>();
 	}
 
-	private static void Build(int index)
+	public static void Build(int index)
 	{
 		scene = index;
 		if (index != 1)
 		{
 			return;
 		}
-		Text title = new GameObject("title").AddComponent<Text>();
-		Text comment = new GameObject("comment").AddComponent<Text>();
-		Text points = new GameObject("points").AddComponent<Text>();
-		Text final = new GameObject("final").AddComponent<Text>();
+		Text title = Add<Text>("title");
+		Text comment = Add<Text>("comment");
+		Text points = Add<Text>("points");
+		Text final = Add<Text>("final");
 		GameObject effect = new GameObject("effect");
 		effect.AddComponent<AudioSource>();
 		effect.AddComponent<ParticleSystem>();
@@ -112,53 +113,53 @@ public class Program
 		ghost.SetActive(false);
 		Body(ghost, true, 1f);
 		ghost.AddComponent<ghosto>().boom = boom;
-		Rigidbody bike = Body(Place("Moto", "Player", 0f, 0.5f, 0f), false, 0.5f);
+		Rigidbody bike = Body(Place("Moto", 0f, 0.5f, 0f, "Player"));
 		bike.mass = 1000f;
 		bike.gameObject.AddComponent<bikesburlo>();
 		zomby rider = bike.gameObject.AddComponent<zomby>();
 		rider.comment = points;
 		rider.moto = bike.transform;
 		rider.partRide = boom;
-		Rigidbody head = Body(Place("testa", "zomb", 0f, 1.5f, 0f), false, 0.5f);
+		Rigidbody head = Body(Place("testa", 0f, 1.5f, 0f, "zomb"));
 		head.gameObject.AddComponent<FixedJoint>().connectedBody = bike;
 		head.GetComponent<FixedJoint>().breakForce = 3000f;
 		collideJoint hit = head.gameObject.AddComponent<collideJoint>();
 		hit.partBotta = boom;
 		hit.partBroken = boom;
 		hit.UIpoint = comment;
-		Rigidbody arm = Body(Place("arm", "zomb", 0.5f, 1f, 0f), true, 0.5f);
+		Rigidbody arm = Body(Place("arm", 0.5f, 1f, 0f, "zomb"), true);
 		arm.gameObject.AddComponent<FixedJoint>().connectedBody = bike;
 		collideTrigger broken = arm.gameObject.AddComponent<collideTrigger>();
 		broken.partBotta = boom;
 		broken.partBroken = boom;
 		broken.ghost = ghost.transform;
-		GameObject sign = Place("sign", "Untagged", 0f, 1f, 5f);
+		GameObject sign = Place("sign", 0f, 1f, 5f);
 		Body(sign, true, 3f);
 		sign.AddComponent<tutorial>();
 		commento words = sign.AddComponent<commento>();
 		words.uitesto = title;
 		words.comment = comment;
 		words.punti = points;
-		Place("block", "collide", 0f, 1f, 30f).AddComponent<Collider>();
-		Rigidbody skeleton = Body(Place("skeleton", "Untagged", 0f, 1.5f, 30.8f), false, 0.5f);
+		Place("block", 0f, 1f, 30f, "collide").AddComponent<Collider>();
+		Rigidbody skeleton = Body(Place("skeleton", 0f, 1.5f, 30.8f));
 		skeleton.gameObject.AddComponent<skeletAttacca>();
 		skeleton.gameObject.AddComponent<skeletino>().testa = head;
 		skeleton.gameObject.AddComponent<lookat>().target = bike.transform;
-		Body(Place("phantom", "Untagged", 0f, 1f, 50f), true, 1f).gameObject.AddComponent<gostoStatico>().boom = boom;
-		Transform start = Place("carStart", "Untagged", -15f, 0.5f, 70f).transform;
+		Body(Place("phantom", 0f, 1f, 50f), true, 1f).gameObject.AddComponent<gostoStatico>().boom = boom;
+		Transform start = Place("carStart", -15f, 0.5f, 70f).transform;
 		start.rotation = Quaternion.Euler(0f, 90f, 0f);
-		Rigidbody car = Body(Place("car", "Untagged", -15f, 0.5f, 70f), false, 1f);
+		Rigidbody car = Body(Place("car", -15f, 0.5f, 70f), false, 1f);
 		car.transform.rotation = start.rotation;
 		car.gameObject.AddComponent<carra>().carStart = start;
-		Place("Finish", "Finish", 15f, 0.5f, 70f).AddComponent<Collider>();
-		Place("rock", "Untagged", 3f, 0.5f, 80f).AddComponent<anticaduta>();
-		Canvas menu = new GameObject("menu").AddComponent<Canvas>();
+		Place("Finish", 15f, 0.5f, 70f, "Finish").AddComponent<Collider>();
+		Place("rock", 3f, 0.5f, 80f).AddComponent<anticaduta>();
+		Canvas menu = Add<Canvas>("menu");
 		GameObject next = new GameObject("Next");
-		Camera camera1 = Place("camera1", "Untagged", 0f, 3f, -10f).AddComponent<Camera>();
+		Camera camera1 = Place("camera1", 0f, 3f, -10f).AddComponent<Camera>();
 		camera1.gameObject.AddComponent<MouseOrbit>().target = bike.transform;
-		Camera camera2 = Place("camera2", "Untagged", 5f, 5f, 0f).AddComponent<Camera>();
+		Camera camera2 = Place("camera2", 5f, 5f, 0f).AddComponent<Camera>();
 		camera2.gameObject.AddComponent<lookatTesta>();
-		GameObject end = Place("TrackEnd", "Untagged", 0f, 0.5f, 0f);
+		GameObject end = Place("TrackEnd", 0f, 0.5f, 0f);
 		Body(end, true, 2f);
 		end.AddComponent<AudioSource>();
 		tomb = end.AddComponent<level>();
@@ -171,10 +172,10 @@ public class Program
 		tomb.camera1 = camera1;
 		tomb.camera2 = camera2;
 		tomb.tracks = new GameObject[] { track };
-		GameObject dance = Place("dance", "Untagged", 3f, 0.5f, level.a * 100);
+		GameObject dance = Place("dance", 3f, 0.5f, level.a * 100);
 		Body(dance, true, 1f);
 		ballettofinale arms = dance.AddComponent<ballettofinale>();
-		arms.braccio1 = Body(Place("arm1", "collide", 3.5f, 0.5f, level.a * 100), false, 0.5f);
-		arms.braccio2 = Body(Place("arm2", "collide", 2.5f, 0.5f, level.a * 100), false, 0.5f);
+		arms.braccio1 = Body(Place("arm1", 3.5f, 0.5f, level.a * 100, "collide"));
+		arms.braccio2 = Body(Place("arm2", 2.5f, 0.5f, level.a * 100, "collide"));
 	}
 }

@@ -38,17 +38,11 @@ namespace UnityEngine
 
 		private System.Numerics.Quaternion q;
 
-		private Quaternion(System.Numerics.Quaternion q)
-		{
-			this.q = q;
-		}
+		private Quaternion(System.Numerics.Quaternion q) => this.q = q;
 
 		public static Quaternion identity => new Quaternion(System.Numerics.Quaternion.Identity);
 
-		public static Quaternion Euler(float x, float y, float z)
-		{
-			return new Quaternion(System.Numerics.Quaternion.CreateFromYawPitchRoll(y / degrees, x / degrees, z / degrees));
-		}
+		public static Quaternion Euler(float x, float y, float z) => new Quaternion(System.Numerics.Quaternion.CreateFromYawPitchRoll(y / degrees, x / degrees, z / degrees));
 
 		public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(a.q * b.q);
 
@@ -69,28 +63,19 @@ namespace UnityEngine
 			}
 		}
 
-		private static float Wrap(float radians)
-		{
-			return (radians * degrees % 360f + 360f) % 360f;
-		}
+		private static float Wrap(float radians) => (radians * degrees % 360f + 360f) % 360f;
 	}
 
 	public static class Mathf
 	{
-		public static float Clamp(float value, float min, float max)
-		{
-			return Math.Clamp(value, min, max);
-		}
+		public static float Clamp(float value, float min, float max) => Math.Clamp(value, min, max);
 	}
 
 	public static class Random
 	{
 		private static System.Random random = new System.Random();
 
-		public static int Range(int min, int max)
-		{
-			return random.Next(min, max);
-		}
+		public static int Range(int min, int max) => random.Next(min, max);
 	}
 
 	public enum KeyCode
@@ -106,10 +91,7 @@ namespace UnityEngine
 
 		internal static HashSet<string> last = new HashSet<string>();
 
-		public static bool GetKey(string name)
-		{
-			return held.Contains(name);
-		}
+		public static bool GetKey(string name) => held.Contains(name);
 
 		public static bool GetKeyUp(KeyCode key)
 		{
@@ -117,10 +99,7 @@ namespace UnityEngine
 			return last.Contains(name) && !held.Contains(name);
 		}
 
-		public static float GetAxis(string axisName)
-		{
-			return axes.TryGetValue(axisName, out float value) ? value : 0f;
-		}
+		public static float GetAxis(string axisName) => axes.TryGetValue(axisName, out float value) ? value : 0f;
 	}
 
 	public static class Time

@@ -23,10 +23,7 @@ namespace UnityEngine
 
 		public bool isPlaying;
 
-		public void Play()
-		{
-			isPlaying = true;
-		}
+		public void Play() => isPlaying = true;
 	}
 
 	public class ParticleSystem : Component
@@ -68,9 +65,6 @@ namespace UnityEngine.SceneManagement
 
 		internal static int pending = -1;
 
-		public static void LoadScene(int sceneBuildIndex)
-		{
-			pending = sceneBuildIndex;
-		}
+		public static void LoadScene(int sceneBuildIndex) => pending = sceneBuildIndex;
 	}
 }

@@ -11,19 +11,15 @@ namespace UnityEngine
 
 		internal bool destroyed;
 
-		public static implicit operator bool(Object o)
-		{
-			return o != null && !o.destroyed;
-		}
+		public static implicit operator bool(Object o) => o != null && !o.destroyed;
 
 		public static void Destroy(Object o)
 		{
-			if (o is GameObject g)
+			if (o is GameObject g && GameObject.scene.Remove(g))
 			{
-				GameObject.scene.Remove(g);
 				g.components.ForEach(c => c.destroyed = true);
 			}
-			else if (o is Component c)
+			if (o is Component c)
 			{
 				c.gameObject.components.Remove(c);
 			}
@@ -63,10 +59,7 @@ namespace UnityEngine
 			return gameObject.GetComponent<T>();
 		}
 
-		public bool CompareTag(string tag)
-		{
-			return gameObject.tag == tag;
-		}
+		public bool CompareTag(string tag) => gameObject.tag == tag;
 	}
 
 	public class Behaviour : Component
@@ -98,10 +91,7 @@ namespace UnityEngine
 			transform = AddComponent<Transform>();
 		}
 
-		public void SetActive(bool value)
-		{
-			activeSelf = value;
-		}
+		public void SetActive(bool value) => activeSelf = value;
 
 		public T GetComponent<T>() where T : Component
 		{
@@ -116,10 +106,7 @@ namespace UnityEngine
 			return c;
 		}
 
-		public static GameObject Find(string name)
-		{
-			return scene.Find(g => g.activeSelf && g.name == name);
-		}
+		public static GameObject Find(string name) => scene.Find(g => g.activeSelf && g.name == name);
 
 		public void SendMessage(string method, object value)
 		{
@@ -138,15 +125,9 @@ namespace UnityEngine
 
 		public Vector3 eulerAngles => rotation.eulerAngles;
 
-		public void Translate(Vector3 translation)
-		{
-			position = position + rotation * translation;
-		}
+		public void Translate(Vector3 translation) => position = position + rotation * translation;
 
-		public void Rotate(Vector3 eulers)
-		{
-			rotation = rotation * Quaternion.Euler(eulers.x, eulers.y, eulers.z);
-		}
+		public void Rotate(Vector3 eulers) => rotation = rotation * Quaternion.Euler(eulers.x, eulers.y, eulers.z);
 
 		public void LookAt(Transform target)
 		{

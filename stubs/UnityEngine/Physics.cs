@@ -1,5 +1,4 @@
 // Stand-in for the game engine, written for this project: bodies, sphere colliders, joints, and the frame loop.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -17,15 +16,9 @@ namespace UnityEngine
 
 		internal float force;
 
-		public void AddRelativeForce(Vector3 relativeForce)
-		{
-			AddForce(transform.rotation * relativeForce);
-		}
+		public void AddRelativeForce(Vector3 relativeForce) => AddForce(transform.rotation * relativeForce);
 
-		public void AddRelativeForce(float x, float y, float z)
-		{
-			AddRelativeForce(new Vector3(x, y, z));
-		}
+		public void AddRelativeForce(float x, float y, float z) => AddRelativeForce(new Vector3(x, y, z));
 
 		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier)
 		{
@@ -67,15 +60,9 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		public static Collider[] OverlapSphere(Vector3 position, float radius)
-		{
-			return Engine.All<Collider>().Where(c => (c.transform.position - position).magnitude <= radius + c.radius).ToArray();
-		}
+		public static Collider[] OverlapSphere(Vector3 position, float radius) => Engine.All<Collider>().Where(c => (c.transform.position - position).magnitude <= radius + c.radius).ToArray();
 	}
 
-	/// <summary>
-	/// The host calls Frame once a frame; it does what the engine's loop does for these scripts.
-	/// </summary>
 	public static class Engine
 	{
 		private static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
@@ -114,20 +101,8 @@ namespace UnityEngine
 				joint.offset = joint.offset ?? joint.transform.position - to;
 				joint.transform.position = to + joint.offset.Value;
 			}
-			List<Collider> colliders = All<Collider>();
-			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
-			for (int i = 0; i < colliders.Count; i++)
-			{
-				for (int j = i + 1; j < colliders.Count; j++)
-				{
-					Collider a = colliders[i];
-					Collider b = colliders[j];
-					if ((a.GetComponent<Rigidbody>() || b.GetComponent<Rigidbody>()) && (a.transform.position - b.transform.position).magnitude <= a.radius + b.radius)
-					{
-						now.Add((a, b));
-					}
-				}
-			}
+			List<Collider> c = All<Collider>();
+			HashSet<(Collider, Collider)> now = c.SelectMany((a, i) => c.Skip(i + 1).Where(b => (a.GetComponent<Rigidbody>() || b.GetComponent<Rigidbody>()) && (a.transform.position - b.transform.position).magnitude <= a.radius + b.radius).Select(b => (a, b))).ToHashSet();
 			foreach ((Collider a, Collider b) in now)
 			{
 				Contact(a, b, touching.Contains((a, b)) ? "Stay" : "Enter");
@@ -163,25 +138,14 @@ namespace UnityEngine
 			}
 		}
 
-		internal static List<T> All<T>() where T : Component
-		{
-			return GameObject.scene.Where(g => g.activeSelf).SelectMany(g => g.components).OfType<T>().ToList();
-		}
+		internal static List<T> All<T>() where T : Component => GameObject.scene.Where(g => g.activeSelf).SelectMany(g => g.components).OfType<T>().ToList();
 
 		internal static void Send(MonoBehaviour b, string method, object value)
 		{
 			MethodInfo m = b.GetType().GetMethod(method);
-			if (m == null || !b || !b.gameObject.activeSelf)
-			{
-				return;
-			}
-			try
+			if (m != null && b && b.gameObject.activeSelf)
 			{
 				m.Invoke(b, m.GetParameters().Length == 0 ? null : new object[] { value });
-			}
-			catch (TargetInvocationException e)
-			{
-				Console.Error.WriteLine(b.GetType().Name + "." + method + ": " + e.InnerException.Message);
 			}
 		}
 	}
