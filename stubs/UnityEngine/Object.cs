@@ -54,10 +54,7 @@ namespace UnityEngine
 
 		public Transform transform => gameObject.transform;
 
-		public T GetComponent<T>() where T : Component
-		{
-			return gameObject.GetComponent<T>();
-		}
+		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 
 		public bool CompareTag(string tag) => gameObject.tag == tag;
 	}
@@ -93,10 +90,7 @@ namespace UnityEngine
 
 		public void SetActive(bool value) => activeSelf = value;
 
-		public T GetComponent<T>() where T : Component
-		{
-			return components.OfType<T>().FirstOrDefault();
-		}
+		public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
 
 		public T AddComponent<T>() where T : Component, new()
 		{
