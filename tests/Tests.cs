@@ -49,9 +49,9 @@ public class Tests
 
 	private static int Count(string name) => GameObject.scene.Count(g => g.activeSelf && g.name == name);
 
-	private static void Frames(int n, string key = null)
+	private static void Frames(int n, string key = "")
 	{
-		Input.held.Add(key ?? string.Empty);
+		Input.held.Add(key);
 		for (int i = 0; i < n; i++)
 		{
 			Engine.Frame();
