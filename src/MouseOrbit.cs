@@ -31,8 +31,8 @@ public class MouseOrbit : MonoBehaviour
 	public virtual void Start()
 	{
 		Vector3 eulerAngles = transform.eulerAngles;
-		x = eulerAngles.y;
-		y = eulerAngles.x;
+		x = eulerAngles.y > 180f ? eulerAngles.y - 360f : eulerAngles.y;
+		y = eulerAngles.x > 180f ? eulerAngles.x - 360f : eulerAngles.x;
 		if ((bool)GetComponent<Rigidbody>())
 		{
 			GetComponent<Rigidbody>().freezeRotation = true;

@@ -164,10 +164,14 @@ public class Tests
 		Assert.Equal(new float[] { 10f, -10f, 80f }, new float[] { MouseOrbit.ClampAngle(370f, -360f, 360f), MouseOrbit.ClampAngle(-370f, -360f, 360f), MouseOrbit.ClampAngle(100f, -20f, 80f) });
 		MouseOrbit orbit = Add<MouseOrbit>("camera1");
 		orbit.target = Make("Moto", "Player", 5f).transform;
+		MouseOrbit turned = Add<MouseOrbit>("camera2");
+		turned.target = orbit.target;
+		turned.transform.rotation = Quaternion.Euler(350f, 270f, 0f);
 		Input.axes["Mouse X"] = 18f;
 		Engine.Frame();
 		Assert.Equal(-10f, orbit.transform.position.x, 3);
 		Assert.Equal(5f, orbit.transform.position.z, 3);
+		Assert.Equal(-4.848f, turned.transform.position.z, 3);
 	}
 
 	[Fact]
