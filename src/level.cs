@@ -76,7 +76,7 @@ public class level : MonoBehaviour
 	public virtual void Update()
 	{
 		// Restart is blocked once entombed, so the final screen stays up.
-		if (Input.GetKey("space") && !entombed)
+		if (Input.GetKeyDown("space") && !entombed)
 		{
 			restartLevel();
 		}

@@ -93,6 +93,8 @@ namespace UnityEngine
 
 		public static bool GetKey(string name) => held.Contains(name);
 
+		public static bool GetKeyDown(string name) => held.Contains(name) && !last.Contains(name);
+
 		public static bool GetKeyUp(KeyCode key)
 		{
 			string name = key.ToString().ToLower();
