@@ -69,7 +69,7 @@ public class Program
 		GameObject moto = GameObject.Find("Moto");
 		string bike = moto ? "bike z " + moto.transform.position.z.ToString("0.0") + " speed " + moto.GetComponent<Rigidbody>().velocity.magnitude.ToString("0.0") : "bike gone";
 		string texts = string.Concat(new Text[] { tomb.uitesto, tomb.uicomment, tomb.uipunti, tomb.uiFinale }.Where(t => t.enabled && t.text != string.Empty).Select(t => " | " + t.gameObject.name + ": " + t.text));
-		return "scene 1, level " + level.a + ", tomb z " + tomb.transform.position.z + ", " + bike + ", points " + level.punti + ", body parts " + level.bodyPart + " %, " + (tomb.camera1.enabled ? "camera1" : "camera2") + ", menu " + (tomb.menu.enabled ? "on" : "off") + ", cursor " + (Cursor.visible ? "on" : "off") + texts;
+		return "scene 1, level " + level.number + ", tomb z " + tomb.transform.position.z + ", " + bike + ", points " + level.punti + ", body parts " + level.bodyPart + " %, " + (tomb.camera1.enabled ? "camera1" : "camera2") + ", menu " + (tomb.menu.enabled ? "on" : "off") + ", cursor " + (Cursor.visible ? "on" : "off") + texts;
 	}
 
 	private static GameObject Place(string name, float x, float y, float z, string tag = "Untagged")
@@ -172,10 +172,10 @@ public class Program
 		tomb.camera1 = camera1;
 		tomb.camera2 = camera2;
 		tomb.tracks = new GameObject[] { track };
-		GameObject dance = Place("dance", 3f, 0.5f, level.a * 100);
+		GameObject dance = Place("dance", 3f, 0.5f, level.number * 100);
 		Body(dance, true, 1f);
 		ballettofinale arms = dance.AddComponent<ballettofinale>();
-		arms.braccio1 = Body(Place("arm1", 3.5f, 0.5f, level.a * 100, "collide"));
-		arms.braccio2 = Body(Place("arm2", 2.5f, 0.5f, level.a * 100, "collide"));
+		arms.braccio1 = Body(Place("arm1", 3.5f, 0.5f, level.number * 100, "collide"));
+		arms.braccio2 = Body(Place("arm2", 2.5f, 0.5f, level.number * 100, "collide"));
 	}
 }

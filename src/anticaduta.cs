@@ -9,9 +9,9 @@ public class anticaduta : MonoBehaviour
 	public virtual void Start()
 	{
 		caso = UnityEngine.Random.Range(0, 8);
-		// caso is 0..7, and the object is kept only when caso <= level.a. At level 1 that is 2 in
+		// caso is 0..7, and the object is kept only when caso <= level.number. At level 1 that is 2 in
 		// 8.
-		if (caso > level.a)
+		if (caso > level.number)
 		{
 			UnityEngine.Object.Destroy(base.gameObject);
 		}

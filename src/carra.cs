@@ -13,8 +13,8 @@ public class carra : MonoBehaviour
 	public virtual void Start()
 	{
 		caso = UnityEngine.Random.Range(0, 8);
-		// Same roll as anticaduta: the car is kept only when caso (0..7) <= level.a.
-		if (caso > level.a)
+		// Same roll as anticaduta: the car is kept only when caso (0..7) <= level.number.
+		if (caso > level.number)
 		{
 			UnityEngine.Object.Destroy(base.gameObject);
 		}

@@ -19,10 +19,10 @@ public class collideTrigger : MonoBehaviour
 			UnityEngine.Object.Instantiate(partBotta, transform.position, transform.rotation);
 			UnityEngine.Object.Instantiate(partBroken, transform.position, transform.rotation);
 			zomby.urla = true;
-			// caso is 1..8, and a ghost spawns when caso < level.a. That means never at level 1
+			// caso is 1..8, and a ghost spawns when caso < level.number. That means never at level 1
 			// and 7 in 8 at level 8.
 			caso = UnityEngine.Random.Range(1, 9);
-			if (caso < level.a)
+			if (caso < level.number)
 			{
 				UnityEngine.Object.Instantiate(ghost, transform.position, transform.rotation);
 			}

@@ -17,7 +17,7 @@ public class commento : MonoBehaviour
 		// but punti stays empty.
 		if (other.CompareTag("Player"))
 		{
-			uitesto.text = "Demo Level " + level.a;
+			uitesto.text = "Demo Level " + level.number;
 			punti.text = string.Empty;
 			comment.text = "ride to the Tomb";
 		}

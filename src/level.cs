@@ -8,13 +8,13 @@ public class level : MonoBehaviour
 {
 	/// <summary>
 	/// These statics survive scene reloads. Start resets bodyPart and entombed, but only Exit
-	/// resets punti and a.
+	/// resets punti and number.
 	/// </summary>
 	[NonSerialized]
 	public static int punti;
 
 	[NonSerialized]
-	public static int a = 1;
+	public static int number = 1;
 
 	[NonSerialized]
 	public static int bodyPart = 100;
@@ -59,13 +59,13 @@ public class level : MonoBehaviour
 		bodyPart = 100;
 		zomby.urla = false;
 		difficolta = tracks.Length;
-		// A level is a pieces of 100 units each. At level 3 the pieces sit at z 0, 100 and 200,
+		// Level n is n pieces of 100 units each. At level 3 the pieces sit at z 0, 100 and 200,
 		// and the end sits at z 300.
-		int endZ = a * 100;
+		int endZ = number * 100;
 		Vector3 endPosition = GameObject.Find("TrackEnd").transform.position;
 		endPosition.z = endZ;
 		GameObject.Find("TrackEnd").transform.position = endPosition;
-		for (int i = 0; i < a; i++)
+		for (int i = 0; i < number; i++)
 		{
 			// The exclusive upper bound lets every entry in tracks be chosen, so tracks must not
 			// be empty.
@@ -113,7 +113,7 @@ public class level : MonoBehaviour
 	{
 		punti = 0;
 		// Points and the level number are reset only here.
-		a = 1;
+		number = 1;
 		SceneManager.LoadScene(0);
 	}
 
@@ -125,7 +125,7 @@ public class level : MonoBehaviour
 	public virtual void nextLevel()
 	{
 		// Points carry over into the next level.
-		a++;
+		number++;
 		SceneManager.LoadScene(1);
 	}
 }

@@ -18,7 +18,7 @@ public class Tests
 		SceneManager.LoadScene(0);
 		Engine.Frame();
 		loaded = -1;
-		level.a = 1;
+		level.number = 1;
 		level.punti = 0;
 		level.bodyPart = 100;
 		level.entombed = false;
@@ -68,7 +68,7 @@ public class Tests
 	[Fact]
 	public void LevelStartLaysTheTrackAndMovesTheTomb()
 	{
-		level.a = 3;
+		level.number = 3;
 		level.bodyPart = 50;
 		level l = Scene();
 		l.camera1.enabled = false;
@@ -117,14 +117,14 @@ public class Tests
 	public void ButtonsGoToTheNextLevelOrBackToTheMenu()
 	{
 		level l = Scene();
-		level.a = 2;
+		level.number = 2;
 		level.punti = 5;
 		l.nextLevel();
 		Engine.Frame();
-		Assert.True(level.a == 3 && level.punti == 5 && loaded == 1);
+		Assert.True(level.number == 3 && level.punti == 5 && loaded == 1);
 		l.Exit();
 		Engine.Frame();
-		Assert.True(level.a == 1 && level.punti == 0 && loaded == 0);
+		Assert.True(level.number == 1 && level.punti == 0 && loaded == 0);
 	}
 
 	[Fact]
@@ -233,7 +233,7 @@ public class Tests
 	[Fact]
 	public void CarsRespawnOrCrashAndFallingBlocksGo()
 	{
-		level.a = 8;
+		level.number = 8;
 		Scene();
 		Engine.Frame();
 		GameObject car = GameObject.Find("car");
@@ -258,7 +258,7 @@ public class Tests
 		moto.position = new Vector3(0f, 0f, 20f);
 		Engine.Frame();
 		Assert.Equal(string.Empty, l.uitesto.text + l.uicomment.text);
-		level.a = 2;
+		level.number = 2;
 		GameObject later = Add<tutorial>("sign").gameObject;
 		Engine.Frame();
 		Assert.False(later);
