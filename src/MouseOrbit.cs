@@ -33,7 +33,7 @@ public class MouseOrbit : MonoBehaviour
 		Vector3 eulerAngles = transform.eulerAngles;
 		x = eulerAngles.y > 180f ? eulerAngles.y - 360f : eulerAngles.y;
 		y = eulerAngles.x > 180f ? eulerAngles.x - 360f : eulerAngles.x;
-		if ((bool)GetComponent<Rigidbody>())
+		if (GetComponent<Rigidbody>())
 		{
 			GetComponent<Rigidbody>().freezeRotation = true;
 		}
@@ -41,7 +41,7 @@ public class MouseOrbit : MonoBehaviour
 
 	public virtual void LateUpdate()
 	{
-		if ((bool)target)
+		if (target)
 		{
 			x += Input.GetAxis("Mouse X") * xSpeed * 0.02f;
 			y -= Input.GetAxis("Mouse Y") * ySpeed * 0.02f;
@@ -50,7 +50,7 @@ public class MouseOrbit : MonoBehaviour
 			y = ClampAngle(y, yMinLimit, yMaxLimit);
 			x = ClampAngle(x, xMinLimit, xMaxLimit);
 			Quaternion rotation = Quaternion.Euler(y, x, 0f);
-			Vector3 position = rotation * new Vector3(0f, 0f, 0f - distance) + target.position;
+			Vector3 position = rotation * new Vector3(0f, 0f, -distance) + target.position;
 			transform.rotation = rotation;
 			transform.position = position;
 		}

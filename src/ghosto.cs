@@ -47,7 +47,7 @@ public class ghosto : MonoBehaviour
 			for (; i < count; i++)
 			{
 				Collider hit = hits[i];
-				if (hit != null && (bool)hit.GetComponent<Rigidbody>())
+				if (hit != null && hit.GetComponent<Rigidbody>())
 				{
 					hit.GetComponent<Rigidbody>().AddExplosionForce(6666f, position, 11f, 3f);
 				}

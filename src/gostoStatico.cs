@@ -20,7 +20,7 @@ public class gostoStatico : MonoBehaviour
 			for (; i < count; i++)
 			{
 				Collider hit = hits[i];
-				if (hit != null && (bool)hit.GetComponent<Rigidbody>())
+				if (hit != null && hit.GetComponent<Rigidbody>())
 				{
 					hit.GetComponent<Rigidbody>().AddExplosionForce(9999f, position, 11f, 3f);
 				}

@@ -9,7 +9,7 @@ public class lookat : MonoBehaviour
 	public virtual void Update()
 	{
 		// An unassigned target leaves the rotation unchanged.
-		if ((bool)target)
+		if (target)
 		{
 			transform.LookAt(target);
 		}
