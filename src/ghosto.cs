@@ -14,13 +14,9 @@ public class ghosto : MonoBehaviour
 		target = GameObject.Find("testa").transform;
 		// Height is 11..20 because the upper bound is exclusive. The ghost is then moved 22 units
 		// ahead along z.
-		int height = 10 + UnityEngine.Random.Range(1, 11);
 		Vector3 position = transform.position;
-		position.y = height;
-		transform.position = position;
-		float forwardZ = transform.position.z + 22f;
-		position = transform.position;
-		position.z = forwardZ;
+		position.y = 10 + UnityEngine.Random.Range(1, 11);
+		position.z += 22f;
 		transform.position = position;
 	}
 
@@ -42,11 +38,8 @@ public class ghosto : MonoBehaviour
 			// Pushes every rigidbody within 3 units, with force 6666, radius 11 and upward
 			// modifier 3.
 			Collider[] hits = Physics.OverlapSphere(position, 3f);
-			int i = 0;
-			int count = hits.Length;
-			for (; i < count; i++)
+			foreach (Collider hit in hits)
 			{
-				Collider hit = hits[i];
 				if (hit != null && hit.GetComponent<Rigidbody>())
 				{
 					hit.GetComponent<Rigidbody>().AddExplosionForce(6666f, position, 11f, 3f);

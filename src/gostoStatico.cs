@@ -15,11 +15,8 @@ public class gostoStatico : MonoBehaviour
 			// Same blast as ghosto but stronger at 9999, and this ghost never turns toward the
 			// head.
 			Collider[] hits = Physics.OverlapSphere(position, 3f);
-			int i = 0;
-			int count = hits.Length;
-			for (; i < count; i++)
+			foreach (Collider hit in hits)
 			{
-				Collider hit = hits[i];
 				if (hit != null && hit.GetComponent<Rigidbody>())
 				{
 					hit.GetComponent<Rigidbody>().AddExplosionForce(9999f, position, 11f, 3f);

@@ -61,9 +61,8 @@ public class level : MonoBehaviour
 		difficolta = tracks.Length;
 		// Level n is n pieces of 100 units each. At level 3 the pieces sit at z 0, 100 and 200,
 		// and the end sits at z 300.
-		int endZ = number * 100;
 		Vector3 endPosition = GameObject.Find("TrackEnd").transform.position;
-		endPosition.z = endZ;
+		endPosition.z = number * 100;
 		GameObject.Find("TrackEnd").transform.position = endPosition;
 		for (int i = 0; i < number; i++)
 		{

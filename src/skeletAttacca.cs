@@ -8,10 +8,9 @@ public class skeletAttacca : MonoBehaviour
 	{
 		if (collision.gameObject.tag == "zomb")
 		{
-			FixedJoint joint = null;
 			// A new joint is added on every hit with a zomb object. It breaks above a force of
 			// 9999.
-			joint = base.gameObject.AddComponent<FixedJoint>();
+			FixedJoint joint = gameObject.AddComponent<FixedJoint>();
 			joint.connectedBody = collision.gameObject.GetComponent<Rigidbody>();
 			joint.breakForce = 9999f;
 		}
